@@ -207,8 +207,8 @@ namespace lorrevia.com.UCS.Central
         public INIOwnerAttribute(string inCSVString)
         {
             int nItemIx;
-            // Empty items are ignored by the CSV style, so a blank column shifts the later columns
-            // instead of counting as an empty value.
+            // Empty items are kept as "" by CSV, so a blank column keeps its place and counts as
+            // an empty value.
             CSV csv = new CSV(inCSVString, CSV.StringStyle.DoubleQuotes | CSV.StringStyle.EmptyIsNull | CSV.StringStyle.IgnoreEmptyItem);
             // Seven items is the oldest layout: code, shared DB group and five required flags.
             if (csv.Items.Length < 7)

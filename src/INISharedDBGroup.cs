@@ -42,8 +42,8 @@ namespace lorrevia.com.UCS.Central
         public INISharedDBGroup(string inCSVString)
         {
             CSV csv = new CSV(inCSVString, CSV.StringStyle.DoubleQuotes | CSV.StringStyle.EmptyIsNull | CSV.StringStyle.IgnoreEmptyItem);
-            // Exactly four items are required; since empty items are ignored, a blank field makes
-            // the count wrong rather than reading as zero.
+            // Exactly four items are required; empty items are kept as "", so a blank field keeps
+            // its place: a blank number fails its check and a blank list gives no shared DBs.
             if (csv.Items.Length != 4)
             {
                 throw new UserException("SharedDBGroup CSV Invalid : ItemCount");

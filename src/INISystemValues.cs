@@ -240,7 +240,7 @@ namespace lorrevia.com.UCS.Central
 
             // The code is checked and normalised first. The lookup then uses the normalised form,
             // not the caller's raw string.
-            if (Code_OwnerAttributeCD.Check(inOwnerAttributeCD, out lsOwnerAttributeCD) != Code_OwnerAttributeCD.CheckResultCode.AllGood)
+            if (Code_OwnerAttributeCD.Check(inOwnerAttributeCD, out lsOwnerAttributeCD) != Code_OwnerAttributeCD.CheckResultCode.Normal)
             {
                 outINIOwnerAttribute = null;
 
@@ -335,7 +335,7 @@ namespace lorrevia.com.UCS.Central
 
             // The normalised code from the check is what gets compared. A code that fails the
             // check is reported as not found.
-            if (Code_SharedDBGroupCD.Check(inSharedDBGroupCD, out lsSharedDBGroupCD) != Code_SharedDBGroupCD.CheckResultCode.AllGood)
+            if (Code_SharedDBGroupCD.Check(inSharedDBGroupCD, out lsSharedDBGroupCD) != Code_SharedDBGroupCD.CheckResultCode.Normal)
             {
                 outINISharedDBGroup = null;
 
@@ -428,7 +428,7 @@ namespace lorrevia.com.UCS.Central
 
             // The normalised code from the check is what gets compared. A code that fails the
             // check is reported as not found.
-            if (Code_SalesNodeTypeGroupCD.Check(inSalesNodeTypeGroupCD, out lsSalesNodeTypeGroupCD) != Code_SalesNodeTypeGroupCD.CheckResultCode.AllGood)
+            if (Code_SalesNodeTypeGroupCD.Check(inSalesNodeTypeGroupCD, out lsSalesNodeTypeGroupCD) != Code_SalesNodeTypeGroupCD.CheckResultCode.Normal)
             {
                 outINISalesNodeTypeGroup = null;
 
@@ -617,7 +617,7 @@ namespace lorrevia.com.UCS.Central
 
             // The normalised code from the check is what gets compared. A code that fails the
             // check is reported as not found.
-            if (Code_WebGateRouteCD.Check(inWebGateRouteCD, out lsWebGateRouteCD) != Code_WebGateRouteCD.CheckResultCode.AllGood)
+            if (Code_WebGateRouteCD.Check(inWebGateRouteCD, out lsWebGateRouteCD) != Code_WebGateRouteCD.CheckResultCode.Normal)
             {
                 outINIWebGateRoute = null;
 
@@ -708,7 +708,7 @@ namespace lorrevia.com.UCS.Central
                             {
                                 string lsResult;
 
-                                if (Code_OwnerCD.Check_All(this.SkipExceptedMessageOwnerCDs[lxx], out lsResult) != Code_OwnerCD.CheckResultCode.AllGood)
+                                if (Code_OwnerCD.Check_All(this.SkipExceptedMessageOwnerCDs[lxx], out lsResult) != Code_OwnerCD.CheckResultCode.Normal)
                                     throw new UserException("Invalid INIStore/SkipExceptedMessageOwnerCDs:" + lsResult);
 
                                 // The normalised code returned by the check is converted to an ID,
@@ -813,6 +813,14 @@ namespace lorrevia.com.UCS.Central
             SkipExceptedMessageOwnerCDs = m_INIStore[c_SkipExceptedMessageOwnerCDs].Params;
             MaximumNodeCount_Agent = m_INIStore[c_MaximumNodeCount_Agent].GetIntSingleValue(100);
             MaximumNodeCount_NetworkDevice = m_INIStore[c_MaximumNodeCount_NetworkDevice].GetIntSingleValue(500);
+
+            // The arrays parsed from the strings taken before are dropped, so the lists are
+            // parsed again from the new strings on their next access.
+            m_INIOwnerAttributes = null;
+            m_INISharedDBGroups = null;
+            m_INISalesNodeTypeGroups = null;
+            m_INIWebGateRoutes = null;
+            m_SkipExceptedMessageOwnerIDs = null;
         }
 
         #endregion Node

@@ -42,7 +42,7 @@ namespace lorrevia.com.UCS.Central
 
             String CheckErrDetails;
             Code_WebGateRouteCD.CheckResultCode rccheck = Code_WebGateRouteCD.Check(csv[0], out CheckErrDetails);
-            if (rccheck != Code_WebGateRouteCD.CheckResultCode.Success)
+            if (rccheck != Code_WebGateRouteCD.CheckResultCode.Normal)
             {
                 throw new UserException("WebGateRouteCD Error(" + rccheck.ToString() + "):" + inCSVString);
             }

@@ -1,0 +1,17 @@
+using System;
+
+namespace lorrevia.com.Bridge.Common
+{
+    /// <summary>
+    /// A point in time held in UTC.
+    /// </summary>
+    public class UTCDateTime
+    {
+        public DateTime DateTime { get; private set; }
+
+        public UTCDateTime(DateTime inDateTime)
+        {
+            DateTime = inDateTime;
+        }
+    }
+}
