@@ -3,7 +3,7 @@ using System;
 namespace lorrevia.com.Bridge.Common
 {
     /// <summary>
-    /// A point in time held in UTC.
+    /// A point in time in UTC, kept as it is given.
     /// </summary>
     public class UTCDateTime
     {
