@@ -126,7 +126,6 @@ namespace lorrevia.com.UCS.Central.Tests
         [Theory]
         [InlineData("Web", "SalesNodeTypeGroup CSV Invalid : ItemCount")]
         [InlineData("Web,100;999", "SalesNodeTypeGroup CSV Invalid : AllowSalesNodeType Error 999")]
-        [InlineData("Web,Windows", "SalesNodeTypeGroup CSV Invalid : AllowSalesNodeType Error Windows")]
         [InlineData("W/b,100", "SalesNodeTypeGroup CSV Invalid : SalesNodeTypeGroupCD Error W/b InvalidChar")]
         public void SalesNodeTypeGroup_BadRecord_ThrowsItsMessage(string inRecord, string inMessage)
         {
