@@ -211,6 +211,10 @@ namespace lorrevia.com.UCS.Central.Tests
             values = TestStore.Load("AllowdCountryCodes_Japan=81", "AllowedCountryCodes_Other=44");
             Assert.Equal(PhoneCheckResultCode_Price.Japan, values.CheckPhoneNumber("+819012345678"));
             Assert.Equal(PhoneCheckResultCode_Price.Other, values.CheckPhoneNumber("+442079460000"));
+
+            // An empty record adds no prefix, so it blocks no number.
+            values = TestStore.Load("AllowedCountryCodes_Japan=81", "NotAllowedCountryCodes=");
+            Assert.Equal(PhoneCheckResultCode_Price.Japan, values.CheckPhoneNumber("+81312345678"));
         }
 
         [Fact]

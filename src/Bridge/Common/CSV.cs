@@ -37,8 +37,8 @@ namespace lorrevia.com.Bridge.Common
             {
                 inCSVString = string.Empty;
             }
-            // IgnoreEmptyItem: an empty line gives no items rather than one empty item.
-            if (inCSVString.Length == 0 && (inStyle & StringStyle.IgnoreEmptyItem) != 0)
+            // An empty line gives no items rather than one empty item, whatever the style.
+            if (inCSVString.Length == 0)
             {
                 Items = new string[0];
                 return;
