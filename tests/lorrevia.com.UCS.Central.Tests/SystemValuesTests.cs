@@ -118,7 +118,7 @@ namespace lorrevia.com.UCS.Central.Tests
             values.Reload();
 
             Assert.Equal("c@example.test", values.Mail_FromAddress);
-            Assert.Equal("R3", values.INIWebGateRoutes.Single().WebGateRouteCD);
+            Assert.Equal(new[] { "Default", "Default", "Default", "R3" }, doListCodes(values));
         }
 
         private static string[] doListCodes(INISystemValues inValues)
